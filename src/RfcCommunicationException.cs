@@ -24,6 +24,16 @@ namespace SAP.Middleware.Connector
 		}
 
 		/// <summary>
+		/// Keeps the CPIC return code in rc and marks the exception as carrying a CPIC message.
+		/// </summary>
+		internal RfcCommunicationException(CPIC_CM cpicRc, string message, int errCode) : base(message)
+		{
+			this.rc = (int)cpicRc;
+			this.hasCpicMessage = true;
+			this.errorCode = errCode;
+		}
+
+		/// <summary>
 		/// Casts rc directly, so any int stored in rc passes through unchecked.
 		/// </summary>
 		internal virtual CPIC_CM CpicErrorCode
