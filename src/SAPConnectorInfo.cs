@@ -1,5 +1,8 @@
 using System;
 using System.Diagnostics;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
 using System.Reflection;
 
 namespace SAP.Middleware.Connector
@@ -124,6 +127,37 @@ namespace SAP.Middleware.Connector
 				}
 				return SAPConnectorInfo.ipv6;
 			}
+		}
+
+		/// <summary>
+		/// Sets ipv4 and ipv6 to the first address of each family on an interface that is up and
+		/// is not the loopback. A family with no such address gets an empty string.
+		/// </summary>
+		private static void getOwnIPAddress()
+		{
+			string v4 = "";
+			string v6 = "";
+			foreach (NetworkInterface networkInterface in NetworkInterface.GetAllNetworkInterfaces())
+			{
+				if (networkInterface.OperationalStatus != OperationalStatus.Up || networkInterface.NetworkInterfaceType == NetworkInterfaceType.Loopback)
+				{
+					continue;
+				}
+				foreach (UnicastIPAddressInformation addressInfo in networkInterface.GetIPProperties().UnicastAddresses)
+				{
+					IPAddress address = addressInfo.Address;
+					if (v4.Length == 0 && address.AddressFamily == AddressFamily.InterNetwork)
+					{
+						v4 = address.ToString();
+					}
+					else if (v6.Length == 0 && address.AddressFamily == AddressFamily.InterNetworkV6)
+					{
+						v6 = address.ToString();
+					}
+				}
+			}
+			SAPConnectorInfo.ipv4 = v4;
+			SAPConnectorInfo.ipv6 = v6;
 		}
 
 		internal static string ProcessorType

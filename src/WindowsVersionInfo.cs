@@ -1,3 +1,5 @@
+using System;
+using System.Runtime.InteropServices;
 using Microsoft.Win32;
 
 namespace SAP.Middleware.Connector
@@ -127,6 +129,73 @@ namespace SAP.Middleware.Connector
 					break;
 				}
 				return WindowsVersionInfo.name;
+			}
+		}
+
+		/// <summary>
+		/// The edition from the registry's EditionID value on Windows; an empty string elsewhere.
+		/// </summary>
+		internal static string Edition
+		{
+			get
+			{
+				if (!string.IsNullOrEmpty(WindowsVersionInfo.edition))
+				{
+					return WindowsVersionInfo.edition;
+				}
+				WindowsVersionInfo.edition = "";
+				if (OperatingSystem.IsWindows())
+				{
+					WindowsVersionInfo.edition = Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion", "EditionID", "") as string ?? "";
+				}
+				return WindowsVersionInfo.edition;
+			}
+		}
+
+		/// <summary>
+		/// 64 or 32, unless Name has already set osBits.
+		/// </summary>
+		internal static int OSBits
+		{
+			get
+			{
+				if (WindowsVersionInfo.osBits == 0)
+				{
+					WindowsVersionInfo.osBits = Environment.Is64BitOperatingSystem ? 64 : 32;
+				}
+				return WindowsVersionInfo.osBits;
+			}
+		}
+
+		internal static string ProcessorArchitechture
+		{
+			get
+			{
+				if (string.IsNullOrEmpty(WindowsVersionInfo.processorArchitechture))
+				{
+					WindowsVersionInfo.processorArchitechture = RuntimeInformation.OSArchitecture.ToString();
+				}
+				return WindowsVersionInfo.processorArchitechture;
+			}
+		}
+
+		/// <summary>
+		/// Fills the version and service pack from the running system. Only Windows has a registry
+		/// to tell a server from a workstation, which then sets productType to 3.
+		/// </summary>
+		private static void getWindowsVersion()
+		{
+			OperatingSystem osVersion = Environment.OSVersion;
+			WindowsVersionInfo.majorVersion = (uint)osVersion.Version.Major;
+			WindowsVersionInfo.minorVersion = (uint)osVersion.Version.Minor;
+			WindowsVersionInfo.servicePack = osVersion.ServicePack;
+			if (OperatingSystem.IsWindows())
+			{
+				string productOptions = Registry.GetValue("HKEY_LOCAL_MACHINE\\SYSTEM\\CurrentControlSet\\Control\\ProductOptions", "ProductType", "WinNT") as string;
+				if (productOptions != null && productOptions != "WinNT")
+				{
+					WindowsVersionInfo.productType = 3;
+				}
 			}
 		}
 
