@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
-using SAP.Middleware.Connector.RfcConn;
 
 namespace SAP.Middleware.Connector
 {
