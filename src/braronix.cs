@@ -71,7 +71,7 @@ namespace SAP.Middleware.Connector {
         // Methods
         private static bool IsIP(string host)
         {
-            int index = 0;
+            int index = -1;
             int num2 = 0;
             if (num2 < host.Length)
             {
@@ -141,7 +141,10 @@ namespace SAP.Middleware.Connector {
 
         internal static void ResetLogonGroups()
         {
-            logonGroups.Clear();
+            lock (logonGroups)
+            {
+                logonGroups.Clear();
+            }
         }
 
         internal static int LogonGroupsCount()
@@ -527,7 +530,10 @@ namespace SAP.Middleware.Connector {
         {
             int vcs_handle = cs_handle;
             if (vcs_handle != 0)
+            {
                 Module1.bkk(cs_handle);
+                cs_handle = 0;
+            }
             GC.KeepAlive(this);
         }
 
