@@ -129,7 +129,7 @@ namespace SAP.Middleware.Connector
 			// The counter is shared by all program types, so the numbers in ids run across types,
 			// for example "RfcTcpDriver-3" after two other drivers.
 			RfcAbstractChannelDriver.counter++;
-			this.id = string.Concat(Enum.GetName(typeof(RfcAbstractChannelDriver.RfcProgramType), type) + "-", RfcAbstractChannelDriver.counter);
+			this.id = Enum.GetName(typeof(RfcAbstractChannelDriver.RfcProgramType), type) + "-" + RfcAbstractChannelDriver.counter;
 		}
 
 		public abstract void Close();
@@ -142,8 +142,7 @@ namespace SAP.Middleware.Connector
 
 		public override string ToString()
 		{
-			RfcAbstractChannelDriver.InternalState internalState = this.internalState;
-			return this.id + ":" + Enum.GetName(typeof(RfcAbstractChannelDriver.InternalState), internalState);
+			return this.id + ":" + Enum.GetName(typeof(RfcAbstractChannelDriver.InternalState), this.internalState);
 		}
 
 		internal virtual void UpdateParameters(Dictionary<string, string> options)

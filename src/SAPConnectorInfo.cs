@@ -73,13 +73,7 @@ namespace SAP.Middleware.Connector
 				}
 				// Joins name, edition, bit width and service pack with single spaces, adding
 				// "-bit" after the width. Any empty part still leaves its surrounding spaces.
-				SAPConnectorInfo.os = string.Format("{0} {1} {2}-bit {3}", new object[]
-				{
-					WindowsVersionInfo.Name,
-					WindowsVersionInfo.Edition,
-					WindowsVersionInfo.OSBits,
-					WindowsVersionInfo.ServicePack
-				});
+				SAPConnectorInfo.os = string.Format("{0} {1} {2}-bit {3}", WindowsVersionInfo.Name, WindowsVersionInfo.Edition, WindowsVersionInfo.OSBits, WindowsVersionInfo.ServicePack);
 				return SAPConnectorInfo.os;
 			}
 		}

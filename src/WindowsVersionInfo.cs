@@ -59,7 +59,7 @@ namespace SAP.Middleware.Connector
 					case 2u:
 						// Version 5.2 with product type 1 is named XP and forces osBits to 64. Any
 						// other product type is named Server 2003.
-						if (1 == WindowsVersionInfo.productType)
+						if (WindowsVersionInfo.productType == 1)
 						{
 							WindowsVersionInfo.name = "Windows XP";
 							WindowsVersionInfo.osBits = 64;
