@@ -13,16 +13,16 @@ namespace SAP.Middleware.Connector
 
         public bool equals(RfcSNCACLKey another)
         {
-            int len1 = this.aclKey.Length;
-            byte[] aclkey2 = another.aclKey;
-            if (len1 != aclkey2.Length)
+            int length = this.aclKey.Length;
+            byte[] anotherKey = another.aclKey;
+            if (length != anotherKey.Length)
             {
                 return false;
             }
 
-            for (int i = 0; i < len1; i++)
+            for (int i = 0; i < length; i++)
             {
-                if (this.aclKey[i] != aclkey2[i]) return false;
+                if (this.aclKey[i] != anotherKey[i]) return false;
             }
 
             return true;

@@ -71,27 +71,27 @@ namespace SAP.Middleware.Connector {
         // Methods
         private static bool IsIP(string host)
         {
-            int index = -1;
-            int num2 = 0;
-            if (num2 < host.Length)
+            int lastDot = -1;
+            int position = 0;
+            if (position < host.Length)
             {
                 while (true)
                 {
-                    char ch = host[num2];
+                    char ch = host[position];
                     if (ch == '.')
                     {
-                        if ((num2 - index) <= 1)
+                        if ((position - lastDot) <= 1)
                         {
                             return false;
                         }
-                        index = num2;
+                        lastDot = position;
                     }
                     else if ((ch < '0') || (ch > '9'))
                     {
                         return false;
                     }
-                    num2++;
-                    if (num2 >= host.Length)
+                    position++;
+                    if (position >= host.Length)
                     {
                         break;
                     }
@@ -124,7 +124,7 @@ namespace SAP.Middleware.Connector {
             }
             if (convId != null)
             {
-                Module1.bkh(convId);
+                Module1.free(convId);
                 convId = null;
             }
             if (rfcConnGCHandle != null)
@@ -134,7 +134,7 @@ namespace SAP.Middleware.Connector {
                 Module1.delete(pPtr);
                 rfcConnGCHandle = null;
             }
-            Module1.bkh(rfcBuffer);
+            Module1.free(rfcBuffer);
             rfcBuffer = null;
             GC.KeepAlive(this);
         }
@@ -155,25 +155,25 @@ namespace SAP.Middleware.Connector {
         internal static string LogonGroupsToString()
         {
             StringBuilder builder = new StringBuilder();
-            foreach (string str in logonGroups.Keys)
+            foreach (string key in logonGroups.Keys)
             {
-                string[] strArray = str.Split(new char[] { '|', '\x0003' });
+                string[] keyParts = key.Split(new char[] { '|', '\x0003' });
                 if (builder.Length > 0)
                     builder.Append("\n");
-                builder.Append(strArray[0]).Append(":").Append(strArray[1]).Append(" ").Append(strArray[2]);
-                bool flag = true;
-                foreach (string str2 in logonGroups[str])
+                builder.Append(keyParts[0]).Append(":").Append(keyParts[1]).Append(" ").Append(keyParts[2]);
+                bool first = true;
+                foreach (string host in logonGroups[key])
                 {
-                    if (flag)
+                    if (first)
                     {
                         builder.Append(" : ");
-                        flag = false;
+                        first = false;
                     }
                     else
                     {
                         builder.Append(", ");
                     }
-                    builder.Append(str2);
+                    builder.Append(host);
                 }
             }
             return builder.ToString();
@@ -189,9 +189,9 @@ namespace SAP.Middleware.Connector {
             {
                 if (host1.Length < host2.Length)
                 {
-                    return ((host2.StartsWith(host1) && (host2[host1.Length] == '.')) ? true : false);
+                    return host2.StartsWith(host1) && (host2[host1.Length] == '.');
                 }
-                return ((host1.StartsWith(host2) && (host1[host2.Length] == '.')) ? true : false);
+                return host1.StartsWith(host2) && (host1[host2.Length] == '.');
             }
             return false;
         }
@@ -218,19 +218,17 @@ namespace SAP.Middleware.Connector {
 
         public override unsafe string ToString()
         {
-            byte* convId = this.convId;
-            string str = (convId == null) ? null : new string((sbyte*) convId).Trim();
+            string conversationId = (convId == null) ? null : new string((sbyte*) convId).Trim();
             StringBuilder builder = new StringBuilder();
             builder.Append("CPIC connection [");
-            if (string.IsNullOrEmpty(str))
+            if (string.IsNullOrEmpty(conversationId))
             {
                 builder.Append("no conversation ID");
             }
             else
             {
-                builder.Append("conversation ID: ").Append(str);
+                builder.Append("conversation ID: ").Append(conversationId);
             }
-            int cpicHandle = this.cpicHandle;
             if (cpicHandle == 0)
             {
                 builder.Append("; no NI handle");
@@ -296,7 +294,7 @@ namespace SAP.Middleware.Connector {
         {
             if ((asKey != null) && (asFromMs != null))
             {
-                bool lockRequestEntered = (RfcTrace.DefaultTraceLevel & 0x100) != 0;
+                bool lockRequestEntered = (RfcTrace.DefaultTraceLevel & (uint)RfcTracing.Locking) != 0;
                 if (lockRequestEntered)
                 {
                     RfcTrace.LockRequestEntry(MethodInfo.GetCurrentMethod(), logonGroups);
@@ -340,7 +338,6 @@ namespace SAP.Middleware.Connector {
         {
             get
             {
-                byte* convId = this.convId;
                 if ((convId != null) && (convId[0] != '\x0000'))
                 {
                     switch (convId[0])
@@ -376,11 +373,10 @@ namespace SAP.Middleware.Connector {
         {
             set
             {
-                uint vttl = ((value <= 0x15180) ? value : 0x15180) /*86400*/;
-                if (0 != (ushort) Module1.NiSetHostBufTimeout(vttl))
+                uint ttl = ((value <= 0x15180) ? value : 0x15180) /*86400*/;
+                if (0 != (ushort) Module1.NiSetHostBufTimeout(ttl))
                 {
-                    object[] exceptionParameters = new object[0];
-                    RfcTrace.LogError("NiSetHostBufTimeout failed.", exceptionParameters);
+                    RfcTrace.LogError("NiSetHostBufTimeout failed.", new object[0]);
                 }
             }
         }
@@ -389,11 +385,10 @@ namespace SAP.Middleware.Connector {
         {
             set
             {
-                uint vnegttl = ((value <= 0x15180) ? value : 0x15180) /*86400*/;
-                if (0 != Module1.NiSetHostBufTimeoutInvalid(vnegttl))
+                uint negativeTtl = ((value <= 0x15180) ? value : 0x15180) /*86400*/;
+                if (0 != Module1.NiSetHostBufTimeoutInvalid(negativeTtl))
                 {
-                    object[] exceptionParameters = new object[0];
-                    RfcTrace.LogError("NiSetHostBufTimeoutInvalid failed.", exceptionParameters);
+                    RfcTrace.LogError("NiSetHostBufTimeoutInvalid failed.", new object[0]);
                 }
             }
         }
@@ -406,26 +401,23 @@ namespace SAP.Middleware.Connector {
 
         internal static void SetMaxConv(uint maxConv)
         {
-            int num = Module1.SAP_CMMAXCONV((int) maxConv);
-            if (0 == num)
+            int rc = Module1.SAP_CMMAXCONV((int) maxConv);
+            if (0 == rc)
             {
-                object[] args = new object[] { maxConv, Environment.NewLine, RfcTrace.StackTraceBefore(MethodInfo.GetCurrentMethod(), Environment.StackTrace) };
-                RfcTrace.LogInfo("CPIC max. conv. changed to {0} by:{1}{2}", args);
+                RfcTrace.LogInfo("CPIC max. conv. changed to {0} by:{1}{2}", new object[] { maxConv, Environment.NewLine, RfcTrace.StackTraceBefore(MethodInfo.GetCurrentMethod(), Environment.StackTrace) });
             }
             else
             {
-                object[] objArray2 = new object[] { maxConv, num };
-                RfcTrace.LogError("Attempt to change CPIC max. conv. to {0} failed with return code {1} of SAP_CMMAXCONV", objArray2);
+                RfcTrace.LogError("Attempt to change CPIC max. conv. to {0} failed with return code {1} of SAP_CMMAXCONV", new object[] { maxConv, rc });
             }
         }
 
         internal static int GetErrorCodeForLB(int rc)
         {
-            int num;
             if ((rc == -102) || (rc == -101))
             {
-                num = GetSAPError();
-                return ((num != 0) ? num : 3);
+                int sapError = GetSAPError();
+                return ((sapError != 0) ? sapError : 3);
             }
             return ((rc != -6) ? 3 : 4);
         }
@@ -506,8 +498,8 @@ namespace SAP.Middleware.Connector {
             destOffset = 0;
             sumout = 0;
             first = true;
-            cs_handle = Module1.bkj();
-            if ((int)cs_handle == 0)
+            cs_handle = Module1.CsRGetHandle();
+            if (cs_handle == 0)
                 throw new RfcSerializationException(
                     "RfcCompressor: CsRGetHandle failed",
                     RfcSerializationException.RfcComponent.LZ_COMPRESSION);
@@ -518,7 +510,7 @@ namespace SAP.Middleware.Connector {
                 lzBuffer = new byte[lzLength];
                 lzBuffer[0] = ITS_MAGIC_0;
                 lzBuffer[1] = ITS_MAGIC_1_LZH;
-                lzBuffer[2] = (byte)0;
+                lzBuffer[2] = 0;
                 lzBuffer[3] = ITS_MAGIC_3;
                 destOffset += 8;    //nwrfclz comp.result has to start with 8 bytes header = magic + totalLength
                 sumout = 8;         //i.e. header contributes to compress size; counted for the first output
@@ -528,10 +520,9 @@ namespace SAP.Middleware.Connector {
 
         private void ReleaseHandle()
         {
-            int vcs_handle = cs_handle;
-            if (vcs_handle != 0)
+            if (cs_handle != 0)
             {
-                Module1.bkk(cs_handle);
+                Module1.CsRReleaseHandle(cs_handle);
                 cs_handle = 0;
             }
             GC.KeepAlive(this);
@@ -593,7 +584,7 @@ namespace SAP.Middleware.Connector {
         {
             if (disposing)
             {
-                blm();
+                ReleaseNativeResources();
             }
         }
 
@@ -641,7 +632,7 @@ namespace SAP.Middleware.Connector {
         {
             if (disposing)
             {
-                bln();
+                ReleaseNativeResources();
             }
         }
 
@@ -659,17 +650,17 @@ namespace SAP.Middleware.Connector {
 
         static RfcDecFloat()
         {
-            Type vtype = Type.GetType("SAP.Middleware.Connector.RfcDecFloat");
-            bool lockRequestEntered = (RfcTrace.DefaultTraceLevel & 0x100) != 0;
+            Type type = typeof(RfcDecFloat);
+            bool lockRequestEntered = (RfcTrace.DefaultTraceLevel & (uint)RfcTracing.Locking) != 0;
             if (lockRequestEntered)
             {
-                RfcTrace.LockRequestEntry(MethodInfo.GetCurrentMethod(), vtype);
+                RfcTrace.LockRequestEntry(MethodInfo.GetCurrentMethod(), type);
             }
-            Monitor.Enter(vtype);
+            Monitor.Enter(type);
             try {
                 if (lockRequestEntered)
                 {
-                    RfcTrace.BeginLockingEntry(MethodInfo.GetCurrentMethod(), vtype);
+                    RfcTrace.BeginLockingEntry(MethodInfo.GetCurrentMethod(), type);
                 }
                  DecFloatErrors = new Dictionary<int, string>();
                  DecFloatErrors.Add(-2, "decfloat shared library could not be loaded");
@@ -683,7 +674,7 @@ namespace SAP.Middleware.Connector {
                  DecFloatErrors.Add(6, "an invalid operation exception occurred");
                  DecFloatErrors.Add(7, "a memory allocation error occurred ");
             } finally {
-                Monitor.Exit(vtype);
+                Monitor.Exit(type);
                 if (lockRequestEntered)
                 {
                     RfcTrace.EndLockingEntry();
